@@ -203,9 +203,9 @@ public class s3_Packing : MonoBehaviour
                 // Each completed kit adds one, and next() uses this count to pick which level key
                 // to store.
                 GameManager.Instance.selUnlockCount++;
-                // Clears the mold choices from the lipstick step so the next kit starts with an
-                // empty list.
+                // Clears the mold and colour choices so the next kit starts with empty lists.
                 s1_Lipstick.moldNumber.Clear();
+                s2_MoldColors.colorSel.Clear();
         }
 
         private void nextbtn()
