@@ -72,10 +72,8 @@ public static class Scenes
 
 	public static void Mixing()
 	{
-		Camera(-4.8f);
-		Common();
-		GameObject main = Make("s1_Lipstick", 0f, 0f);
-		s1_Lipstick mixing = main.AddComponent<s1_Lipstick>();
+		s1_Lipstick mixing = Scene<s1_Lipstick>(-4.8f);
+		GameObject main = mixing.gameObject;
 		Sprite("bg", 0f, 0f, order: -10);
 		Button("Start", -2f, 2.5f, main, "tapStart");
 		float[] valveX = { -1f, 2.5f, 3.5f, 7.9f };
@@ -194,10 +192,8 @@ public static class Scenes
 
 	public static void Fridge()
 	{
-		Camera(0f);
-		Common();
-		GameObject main = Make("s4_Fridge", 0f, 0f);
-		s4_Fridge fridge = main.AddComponent<s4_Fridge>();
+		s4_Fridge fridge = Scene<s4_Fridge>(0f);
+		GameObject main = fridge.gameObject;
 		Sprite("fridge", 0f, 1.5f, order: -5);
 		Button("lid", 0f, 3.5f, main, "tapLid");
 		Pointer("pointer1", 0f, 4.3f);
@@ -232,10 +228,8 @@ public static class Scenes
 
 	public static void MoldColors()
 	{
-		Camera(-4.8f);
-		Common();
-		GameObject main = Make("s2_MoldColors", 0f, 0f);
-		s2_MoldColors colors = main.AddComponent<s2_MoldColors>();
+		s2_MoldColors colors = Scene<s2_MoldColors>(-4.8f);
+		GameObject main = colors.gameObject;
 		Button("Btn", 2f, -3.5f, main, "tapPackBtn");
 		Pointer("pointer", 2f, -2.7f);
 		for (int i = 1; i <= 6; i++)
@@ -281,10 +275,8 @@ public static class Scenes
 
 	public static void Packing()
 	{
-		Camera(0f);
-		Common();
-		GameObject main = Make("s3_Packing", 0f, 0f);
-		s3_Packing packing = main.AddComponent<s3_Packing>();
+		s3_Packing packing = Scene<s3_Packing>(0f);
+		GameObject main = packing.gameObject;
 		GameObject[] boxes = new GameObject[5];
 		for (int b = 1; b <= 4; b++)
 		{
@@ -316,10 +308,7 @@ public static class Scenes
 
 	public static void Bottles()
 	{
-		Camera(0f);
-		Common();
-		GameObject main = Make("s5_Nailpolish", 0f, 0f);
-		main.AddComponent<s5_Nailpolish>();
+		GameObject main = Scene<s5_Nailpolish>(0f).gameObject;
 		Make("Packs", 0f, 0f, Sprite("box", 10f, -1.76f, order: 4));
 		Zone("boxCol", 2.76f, -1.76f, 2f, 2f).GetComponent<BoxCollider>().enabled = false;
 		Sprite("cover", 2.75f, 6f, order: 12);
@@ -344,9 +333,7 @@ public static class Scenes
 
 	public static void Shop()
 	{
-		Camera(0f);
-		Common();
-		Make("s6_Shop", 0f, 0f).AddComponent<s6_Shop>();
+		Scene<s6_Shop>(0f);
 		Sprite("shelf", 3f, 0.5f);
 		Zone("col", 3f, 0.5f, 3f, 2f);
 		Make("shopItems", 3f, 0.5f);
@@ -362,9 +349,7 @@ public static class Scenes
 
 	public static void Final()
 	{
-		Camera(0f);
-		Common();
-		Make("s7_Final", 0f, 0f).AddComponent<s7_Final>();
+		Scene<s7_Final>(0f);
 		Sprite("item", -4f, -1.5f, order: 5).AddComponent<s7_drag>();
 		Zone("col", 0.67f, -1.56f, 2f, 2f);
 		GameObject freeTag = Sprite("free-tag", 0.67f, -0.3f, order: 6);
@@ -454,6 +439,14 @@ public static class Scenes
 		{
 			Sprite(gears + "_" + i, 3f * (i - 2), 0f, holder);
 		}
+	}
+
+	/// <summary>The camera, the shared parts, and the scene's script on an object of its name.</summary>
+	static T Scene<T>(float cameraX) where T : MonoBehaviour
+	{
+		Camera(cameraX);
+		Common();
+		return Make(typeof(T).Name, 0f, 0f).AddComponent<T>();
 	}
 
 	/// <summary>The sound manager, cheer particles and end effect that scenes 2 to 8 share.</summary>
