@@ -159,11 +159,7 @@ namespace DG.Tweening
 			return from + new Vector3(DeltaAngle(from.x, end.x), DeltaAngle(from.y, end.y), DeltaAngle(from.z, end.z));
 		}
 
-		static float DeltaAngle(float current, float target)
-		{
-			float delta = ((target - current) % 360 + 540) % 360 - 180;
-			return delta;
-		}
+		static float DeltaAngle(float current, float target) => ((target - current) % 360 + 540) % 360 - 180;
 
 		/// <summary>At the end (t = 1) the value is exactly the end value.</summary>
 		void Apply(float t, float eased)

@@ -54,7 +54,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime => Engine.FrameTime;
-		public static float time => (float)Engine.now;
 	}
 
 	public static class Input
@@ -75,16 +74,14 @@ namespace UnityEngine
 		public static bool visible { get; set; } = true;
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 
 		public WaitForSeconds(float seconds) => this.seconds = seconds;
 	}
 
-	public sealed class Coroutine : YieldInstruction { }
+	public sealed class Coroutine { }
 }
 
 namespace UnityEngine.SceneManagement
