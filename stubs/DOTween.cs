@@ -236,17 +236,7 @@ namespace DG.Tweening
 		/// <summary>Tweens run whether the object is active or not; one on a destroyed object stops.</summary>
 		internal static void Update(float dt)
 		{
-			foreach (Tweener tween in tweens.ToList())
-			{
-				if (!tweens.Contains(tween))
-				{
-					continue;
-				}
-				if (!tween.target.gameObject.Alive || tween.Advance(dt))
-				{
-					tweens.Remove(tween);
-				}
-			}
+			Engine.Advance(tweens, tween => !tween.target.gameObject.Alive || tween.Advance(dt));
 		}
 	}
 }

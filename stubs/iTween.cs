@@ -139,16 +139,6 @@ public class iTween
 
 	internal static void Update(float dt)
 	{
-		foreach (iTween tween in tweens.ToList())
-		{
-			if (!tweens.Contains(tween))
-			{
-				continue;
-			}
-			if (!tween.target.Alive || tween.Advance(dt))
-			{
-				tweens.Remove(tween);
-			}
-		}
+		Engine.Advance(tweens, tween => !tween.target.Alive || tween.Advance(dt));
 	}
 }
