@@ -86,7 +86,6 @@ public class Sel : MonoBehaviour {
 
 		else
 		{
-			GameObject.Find ("BackBtn").GetComponent <tk2dButton> ().enabled = true;
 			GameObject.Find ("BackBtn").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
 			iTween.MoveTo(GameObject.Find("Objs"),iTween.Hash( "x", GameObject.Find ("Objs").transform.position.x-10,
 			                                                  "time", 0.5f,  
@@ -118,7 +117,6 @@ public class Sel : MonoBehaviour {
 		
 		else
 		{
-			GameObject.Find ("NextBtn").GetComponent <tk2dButton> ().enabled = true;
 			GameObject.Find ("NextBtn").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
 			iTween.MoveTo(GameObject.Find("Objs"),iTween.Hash( "x", GameObject.Find ("Objs").transform.position.x+10,
 			                                                  "time", 0.5f,  

@@ -70,7 +70,8 @@ public class MenuAndSelectionTests : Play
 		Run("load 1\nwait 0.1");
 		Assert.False(Enabled("BackBtn"));
 		Assert.Equal(0.4f, Sprite("BackBtn").color.a);
-		Run("click NextBtn");
+		Run("click NextBtn\nclick BackBtn");
+		Assert.Contains("BackBtn takes no tap now", Output);
 		Assert.False(Enabled("NextBtn"));
 		Run("wait 1");
 		Assert.Equal(-10f, Pos("Objs").x, 3);
