@@ -84,6 +84,18 @@ public class AdsSoundAndEffectTests : Play
 		Assert.True(Frames(30, () => Find("pack1").transform.localScale.x).Distinct().Count() > 10);
 		Run("drag pack1 boxCol");
 		Assert.Single(Frames(30, () => Find("pack1").transform.localScale.x).Distinct());
+
+		// A mould sent again after its pulse was stopped pulses from full size, as the first did.
+		LoadWith(3, 1, 1, 5, 9);
+		Run("click lid\nwait 3");
+		while (Find("actualMold").transform.localScale.x > 0.91f)
+		{
+			Engine.Frame();
+		}
+		Run("drag actualMold col1\nwait 6");
+		float[] mould = Frames(60, () => Find("actualMold").transform.localScale.x);
+		Assert.InRange(mould.Min(), 0.8f, 0.9f);
+		Assert.InRange(mould.Max(), 1f, 1.1f);
 	}
 
 	static float[] Frames(int count, System.Func<float> sample) =>
