@@ -27,7 +27,7 @@ public static class Scenes
 		ads.GooglePackage = "com.example.cosmeticsfactory";
 		ads.BannerPosition = AMPosition.Bottom;
 		ads.GameAccount = AccountName.KidsFunStudio;
-		Sprite("LogoObject", 0f, 0f).AddComponent<Logo>();
+		Scale(Sprite("LogoObject", 0f, 0f), 0f).AddComponent<Logo>();
 		GameObject menu = Make("MainMenu", 0f, 10f);
 		menu.AddComponent<MainMenu>();
 		Sprite("logo", -2.65f, 6f, menu);
@@ -85,7 +85,7 @@ public static class Scenes
 		Pointer("pointer1", -2f, 3.3f);
 		Pointer("pointer_5", 4f, -1f);
 		Pointer("pointer", -4.47f, 1.5f);
-		Pointer("pointer_dropper", 0f, 0.5f);
+		Pointer("pointer_dropper", -8.68f, 0.5f);
 		foreach (string name in new[] { "MixingPar", "PipePar", "fire", "mixPar", "par1", "par2", "par3" })
 		{
 			Particles(name);
@@ -115,7 +115,10 @@ public static class Scenes
 			particles[p] = Make("items" + p + "_particles", -6.5f, -1.5f);
 			for (int i = 1; i <= 3; i++)
 			{
-				Scale(Sprite("item" + i, 3.5f + i, 0.3f, sets[p], order: 5), 0f).tag = "items";
+				// Nail polish's dropper (item3front) pours at local (4.21, 2.04) under its item3, so that
+				// item3 stands 4.21 left of the bowl.
+				float x = p == 4 && i == 3 ? -2.18f : 3.5f + i;
+				Scale(Sprite("item" + i, x, 0.3f, sets[p], order: 5), 0f).tag = "items";
 				Particles("p" + i, particles[p]).transform.localPosition = new Vector3(3.5f + i, 1.2f, 0f);
 			}
 		}
@@ -180,8 +183,8 @@ public static class Scenes
 			Scale(Sprite("part" + i, 2.6f, 2.5f - i, minigame, order: 30), 0f).tag = "parts";
 			Sprite("part" + i + "a", places[i - 1].x, places[i - 1].y, minigame, 0f, 29);
 		}
-		Make("cracks", 0f, 0f);
-		Make("parts", 0f, 0f);
+		Make("cracks", 0f, 0f, minigame);
+		Make("parts", 0f, 0f, minigame);
 		GameObject welder = Sprite("weldmachine", -8.48f, -7f, order: 30);
 		Sprite("Flame", 0f, 0f, welder, 0f, 31).AddComponent<BoxCollider>();
 
@@ -299,7 +302,7 @@ public static class Scenes
 		Make("kits", 0f, 0f);
 		for (int k = 1; k <= 3; k++)
 		{
-			Sprite("packLabel" + k, 0f, 0f, Sprite("pack" + k, -11f, -1.37f, order: 10), order: 11);
+			Sprite("pack" + k, -11f, -1.37f, order: 10);
 		}
 		Next(main);
 	}
@@ -324,6 +327,7 @@ public static class Scenes
 			Sprite("cap" + k + "a", 0f, 0.56f, pack, 0f, 9).AddComponent<BoxCollider>();
 			GameObject cap = Sprite("cap" + k, -0.51f, 6f, order: 12);
 			cap.tag = "caps";
+			cap.AddComponent<Rigidbody>();
 			Sprite("cap" + k + "brush", 0f, -0.3f, cap, order: 11);
 		}
 		Next(main);
@@ -365,6 +369,7 @@ public static class Scenes
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent?.transform;
 		go.transform.localPosition = new Vector3(x, y, 0f);
+		go.transform.localScale = new Vector3(1f, 1f, 1f);
 		return go;
 	}
 

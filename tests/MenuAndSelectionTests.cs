@@ -30,7 +30,7 @@ public class MenuAndSelectionTests : Play
 		Run("load 0\nwait 0.1");
 		Assert.Same(music, Find("BgSound"));
 		Assert.Equal(0f, Pos("MainMenu").y);
-		Assert.Equal(1f, Find("LogoObject").transform.localScale.x);
+		Assert.Equal(0f, Find("LogoObject").transform.localScale.x);
 		Assert.Equal(0, GameManager.Instance.selBtn);
 		Assert.Equal(0, GameManager.Instance.kitPack);
 		Assert.Empty(s1_Lipstick.moldNumber);
