@@ -88,7 +88,7 @@ public class AdsSoundAndEffectTests : Play
 		// A mould sent again after its pulse was stopped pulses from full size, as the first did.
 		LoadWith(3, 1, 1, 5, 9);
 		Run("click lid\nwait 3");
-		while (Find("actualMold").transform.localScale.x > 0.91f)
+		for (int i = 0; i < 60 && Find("actualMold").transform.localScale.x > 0.91f; i++)
 		{
 			Engine.Frame();
 		}
