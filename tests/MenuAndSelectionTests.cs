@@ -80,7 +80,8 @@ public class MenuAndSelectionTests : Play
 		Assert.Equal(-30f, Pos("Objs").x, 3);
 		Assert.False(Enabled("NextBtn"));
 		Assert.Equal(0.4f, Sprite("NextBtn").color.a);
-		Run("click BackBtn\nwait 1\nclick BackBtn\nwait 1\nclick BackBtn\nwait 1");
+		Run("click BackBtn\nclick NextBtn\nwait 1\nclick BackBtn\nwait 1\nclick BackBtn\nwait 1");
+		Assert.Contains("NextBtn takes no tap now", Output);
 		Assert.Equal(0f, Pos("Objs").x, 3);
 		Assert.False(Enabled("BackBtn"));
 		Assert.True(Enabled("NextBtn"));
