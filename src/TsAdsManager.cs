@@ -102,6 +102,8 @@ public class TsAdsManager : MonoBehaviour {
 	public static void ShowAdmobInterstitial ()
 	{
 		interstitial.Show ();
+		// An interstitial shows once, so the next one is requested as soon as this one is shown.
+		InitializeAdmobInterstitial ();
 	}
 
 	private static AdRequest createAdRequest ()

@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads SDK (GoogleMobileAds.Api): it loads and shows nothing and
-// prints one line where an ad would show.
+// prints one line where an ad would show. An interstitial shows once for each load.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -36,10 +36,19 @@ namespace GoogleMobileAds.Api
 
 	public class InterstitialAd
 	{
+		bool loaded;
+
 		public InterstitialAd(string adUnitId) { }
 
-		public void LoadAd(AdRequest request) { }
+		public void LoadAd(AdRequest request) => loaded = true;
 
-		public void Show() => Console.WriteLine("[ads] interstitial shown");
+		public void Show()
+		{
+			if (loaded)
+			{
+				Console.WriteLine("[ads] interstitial shown");
+			}
+			loaded = false;
+		}
 	}
 }

@@ -23,7 +23,8 @@ public class AdsSoundAndEffectTests : Play
 		Engine.Reset();
 		TsAdsManager.InitializeAdmobInterstitial();
 		TsAdsManager.ShowUnityAd();
-		Assert.EndsWith("[ads] interstitial shown\n", Output);
+		TsAdsManager.ShowUnityAd();
+		Assert.EndsWith("[ads] interstitial shown\n[ads] interstitial shown\n", Output);
 	}
 
 	[Theory]
