@@ -244,9 +244,7 @@ public class CollisionScript : MonoBehaviour {
                   // run first.
                   GameObject.Find("s4_Fridge").GetComponent<s4_Fridge>().nextMold();
                 
-                }
-                // Outside the tag check, so any object entering the active slot can play the cheer
-                // once while check is still true.
+                // Inside the tag check, so only the mold entering the active slot plays the cheer.
                 if (check)
                 {
                     SoundManager.instance.PlayEffect(
@@ -257,6 +255,7 @@ public class CollisionScript : MonoBehaviour {
                     SoundManager.instance.PlayEffect(SoundManager.instance.otherSound);
                     GameObject.Find("task").GetComponent<ParticleSystem>().Play();
                     check = false;
+                }
                 }
             }
 
