@@ -219,8 +219,8 @@ public class s1_drag : MonoBehaviour
             iTween.Pause(this.gameObject);
             gameObject.transform.GetChild(0).GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
             SoundManager.instance.PlayLoop(SoundManager.instance.sparkSound);
-            // The "Flame" collider becomes a trigger only while the welder is held; release sets
-            // the welder's own collider back, not the flame's.
+            // The "Flame" collider becomes a trigger only while the welder is held; release sets it
+            // back.
             GameObject.Find("Flame").GetComponent<BoxCollider>().isTrigger = true;
         }
 
@@ -449,7 +449,7 @@ public class s1_drag : MonoBehaviour
             iTween.Resume(this.gameObject);
             gameObject.GetComponent<SpriteRenderer>().sortingOrder = sort_ord;
             gameObject.transform.position = pos;
-            gameObject.GetComponent<BoxCollider>().isTrigger = false;
+            GameObject.Find("Flame").GetComponent<BoxCollider>().isTrigger = false;
             gameObject.transform.GetChild(0).GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
             SoundManager.instance.StopLoop();
         }
