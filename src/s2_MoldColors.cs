@@ -129,7 +129,7 @@ public class s2_MoldColors : MonoBehaviour {
 			}
 			
 			// The colour buttons stay off until the mould reaches its slot. showBtns then turns
-			// them on and pauses the gears.
+			// them on and stops the gears.
 			actualMold1.transform.DOLocalMove(new Vector3(-5f,-1.9f,0), 1.2f).SetEase(Ease.Linear).OnComplete(() =>{
 				showBtns();
 			});
@@ -147,9 +147,8 @@ public class s2_MoldColors : MonoBehaviour {
 		
 		for(int i=0;i<GameObject.Find("gears").transform.childCount;i++)
 		{
-			// DOPause pauses the infinite rotate loops without killing them, so the gears can be
-			// restarted later.
-			GameObject.Find("gears").transform.GetChild(i).transform.DOPause();
+			// DOKill ends the infinite rotate loops, as each later start of the gears adds new ones.
+			GameObject.Find("gears").transform.GetChild(i).transform.DOKill();
 		}
 		
 		GameObject.Find ("Lines").GetComponent<Animator> ().enabled = false;

@@ -128,12 +128,12 @@ public class s3_Packing : MonoBehaviour
                 else
                 {
                         // Belt lines and gears only animate while a pack is travelling, and
-                        // showBtn pauses them again.
+                        // showBtn stops them again.
                         GameObject.Find("Lines").GetComponent<Animator>().enabled = true;
                         for (int i = 0; i < GameObject.Find("gears").transform.childCount; i++)
                         {
                                 // A -360 degree turn with FastBeyond360 and Incremental loops
-                                // spins each gear clockwise without end, until DOPause.
+                                // spins each gear clockwise without end, until DOKill.
                                 GameObject.Find("gears").transform.GetChild(i).transform.DORotate(new Vector3(0f, 0f, -360f), 2f, RotateMode.FastBeyond360).SetEase(Ease.Linear).SetLoops(-1, LoopType.Incremental);
                         }
                         // The pack travels on a linear ease to (-4.28, -1.37) in 1.2 s, and only
@@ -155,7 +155,7 @@ public class s3_Packing : MonoBehaviour
                 GameObject.Find("Lines").GetComponent<Animator>().enabled = false;
                 for (int i = 0; i < GameObject.Find("gears").transform.childCount; i++)
                 {
-                        GameObject.Find("gears").transform.GetChild(i).transform.DOPause();
+                        GameObject.Find("gears").transform.GetChild(i).transform.DOKill();
                 }
                 // Drag and scale effects are added at run time, so a pack can't be grabbed while
                 // it is still moving.

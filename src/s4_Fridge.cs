@@ -172,7 +172,7 @@ public class s4_Fridge : MonoBehaviour
                 SoundManager.instance.StopLoop();
                 for (int i = 0; i < GameObject.Find("gears").transform.childCount; i++)
                 {
-                        GameObject.Find("gears").transform.GetChild(i).transform.DOPause();
+                        GameObject.Find("gears").transform.GetChild(i).transform.DOKill();
                 }
                 GameObject.Find("col" + GameManager.Instance.moldInFridge).GetComponent<BoxCollider>().enabled = true;
                 if (GameManager.Instance.selBtn == 4)

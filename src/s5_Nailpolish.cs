@@ -79,9 +79,8 @@ public class s5_Nailpolish : MonoBehaviour
     {
     GameObject.Find("Lines").GetComponent<Animator>().enabled=false;
     for(int i=0; i<GameObject.Find("gears").transform.childCount; i++){
-             // Pauses the gears instead of killing them, so the next Start adds a new looping
-             // rotate tween to each gear rather than resuming this one.
-             GameObject.Find("gears").transform.GetChild(i).transform.DOPause();   
+             // Kills the gears' looping tweens, as the next Start adds a new one to each gear.
+             GameObject.Find("gears").transform.GetChild(i).transform.DOKill();   
             }
 
     GameObject.Find("cap"+bottleCheck).transform.DOLocalMove(new Vector3(-0.51f, 0.72f, 0), 0.7f, false).SetEase(Ease.OutBounce).OnComplete(() =>{
