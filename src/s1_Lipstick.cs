@@ -266,7 +266,7 @@ public class s1_Lipstick : MonoBehaviour
     }
 
     /// <summary>
-    /// Tips the dropped item over, then pours. checkItems keeps the item so chemFll and itemOut can
+    /// Tips the dropped item over, then pours. checkItems keeps the item so chemFill and itemOut can
     /// rotate it back and throw it out later. Every selBtn branch is the same tween.
     /// </summary>
     public void itemRotate(GameObject item)
@@ -348,7 +348,7 @@ public class s1_Lipstick : MonoBehaviour
 
     /// <summary>
     /// Starts the pour for the current ingredient. Which particle, sound and bowl sprite are used
-    /// depends on both selBtn and itemCounter. Every branch ends in chemFll, which reads the same
+    /// depends on both selBtn and itemCounter. Every branch ends in chemFill, which reads the same
     /// two values again.
     /// </summary>
     void pourIng()
@@ -357,20 +357,20 @@ public class s1_Lipstick : MonoBehaviour
         {
             if (itemCounter == 1)
             {
-                // Lipstick item 1 swaps in obj1 while pouring, and chemFll swaps item1 back once
+                // Lipstick item 1 swaps in obj1 while pouring, and chemFill swaps item1 back once
                 // the water is in.
                 obj1.SetActive(true);
                 item1.SetActive(false);
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Play();
                 SoundManager.instance.PlayLoop(SoundManager.instance.drippingSound);
-                StartCoroutine(chemFll());
+                StartCoroutine(chemFill());
             }
 
             if (itemCounter == 2)
             {
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Play();
                 SoundManager.instance.PlayLoop(SoundManager.instance.drippingSound);
-                StartCoroutine(chemFll());
+                StartCoroutine(chemFill());
             }
 
             if (itemCounter == 3)
@@ -381,8 +381,8 @@ public class s1_Lipstick : MonoBehaviour
                 GameObject.Find("butter").transform.DORotate(new Vector3(0f, 0f, -0f), 1.0f).SetDelay(0.3f).SetEase(Ease.Linear);
                 GameObject.Find("butter").transform.DOLocalMove(new Vector3(0.03f, -0.03f, 1f), 1.0f).SetDelay(0.3f).SetEase(Ease.Linear).OnComplete(() =>
                 {
-                    // Butter has no fill loop. chemFll only rotates it back and throws it out.
-                    StartCoroutine(chemFll());
+                    // Butter has no fill loop. chemFill only rotates it back and throws it out.
+                    StartCoroutine(chemFill());
                 });
             }
         }
@@ -393,18 +393,18 @@ public class s1_Lipstick : MonoBehaviour
             {
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Play();
                 SoundManager.instance.PlayLoop(SoundManager.instance.saltSound);
-                StartCoroutine(chemFll());
+                StartCoroutine(chemFill());
             }
             if (itemCounter == 2)
             {
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Play();
                 SoundManager.instance.PlayLoop(SoundManager.instance.drippingSound);
-                StartCoroutine(chemFll());
+                StartCoroutine(chemFill());
             }
             if (itemCounter == 3)
             {
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Play();
-                StartCoroutine(chemFll());
+                StartCoroutine(chemFill());
             }
         }
 
@@ -414,19 +414,19 @@ public class s1_Lipstick : MonoBehaviour
             {
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Play();
                 SoundManager.instance.PlayLoop(SoundManager.instance.saltSound);
-                StartCoroutine(chemFll());
+                StartCoroutine(chemFill());
             }
             if (itemCounter == 2)
             {
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Play();
                 SoundManager.instance.PlayLoop(SoundManager.instance.drippingSound);
-                StartCoroutine(chemFll());
+                StartCoroutine(chemFill());
             }
             if (itemCounter == 3)
             {
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Play();
                 SoundManager.instance.PlayLoop(SoundManager.instance.drippingSound);
-                StartCoroutine(chemFll());
+                StartCoroutine(chemFill());
             }
         }
 
@@ -436,18 +436,18 @@ public class s1_Lipstick : MonoBehaviour
             {
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Play();
                 SoundManager.instance.PlayLoop(SoundManager.instance.drippingSound);
-                StartCoroutine(chemFll());
+                StartCoroutine(chemFill());
             }
             if (itemCounter == 2)
             {
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Play();
                 SoundManager.instance.PlayLoop(SoundManager.instance.drippingSound);
-                StartCoroutine(chemFll());
+                StartCoroutine(chemFill());
             }
             if (itemCounter == 3)
             {
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Play();
-                StartCoroutine(chemFll());
+                StartCoroutine(chemFill());
             }
         }
     }
@@ -458,7 +458,7 @@ public class s1_Lipstick : MonoBehaviour
     /// cheers. Example for lipstick water: 0.09 per second from 0 to past 0.25 takes about 2.8 s
     /// after the 0.5 s wait.
     /// </summary>
-    IEnumerator chemFll()
+    IEnumerator chemFill()
     {
         yield return new WaitForSeconds(0.5f);
 

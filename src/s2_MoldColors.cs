@@ -417,13 +417,13 @@ public class s2_MoldColors : MonoBehaviour {
 			// bottle arrives from the side.
 			actualMold2.transform.localPosition=new Vector3(-13f,-1.59f,1);
 			actualMold2.transform.DOLocalMove(new Vector3(-4.91f,-1.9f,0), 1.2f).SetEase(Ease.Linear).SetDelay(0.3f).OnComplete(() =>{
-				nailPolishEners();
+				nailPolishEnters();
 			});
 		}
 	}
 	
 	
-	void nailPolishEners()
+	void nailPolishEnters()
 	{
 		showBtns ();
 		SoundManager.instance.PlayEffect (SoundManager.instance.arrayOfCheerUps[ UnityEngine.Random.Range (0,SoundManager.instance.arrayOfCheerUps.Length) ] );
@@ -528,11 +528,11 @@ public class s2_MoldColors : MonoBehaviour {
 	{
 		print("f");
 		GameObject.Find("Placer").transform.DOLocalRotate(new Vector3(0,0,-79.3f), 0.7f, RotateMode.Fast).SetEase(Ease.Linear).OnComplete (() => {
-			positonTop ();
+			positionTop ();
 		});
 	}
 
-	void positonTop()
+	void positionTop()
 	{
 		// Each index sends Top to its own slot before placing, one slot per kit mould. Index 0
 		// places at the current spot without moving.
