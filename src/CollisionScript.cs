@@ -17,7 +17,7 @@ public class CollisionScript : MonoBehaviour {
 	/// Gates the one-shot cheer, sound and particle burst so a single drop plays them once;
 	/// branches reset it to true before testing.
 	/// </summary>
-	bool check = true;
+	bool cheerPending = true;
 	bool check2 = true;
 
 	// Use this for initialization
@@ -89,7 +89,7 @@ public class CollisionScript : MonoBehaviour {
          if (transform.gameObject.transform.name == "boxCol")
         {
             // Reset here so each accepted pack plays its effects once.
-            check = true;
+            cheerPending = true;
                 if (other.transform.name == ("pack" + GameManager.Instance.kitPack))
                 {
                     Destroy(other.GetComponent<s3_drag>());
@@ -127,26 +127,26 @@ public class CollisionScript : MonoBehaviour {
                     {
                     GameObject.Find("pack" + GameManager.Instance.kitPack).transform.GetChild(0).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
                     GameObject.Find("boxPack" + GameManager.Instance.kitPack).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
-                        if (check)
+                        if (cheerPending)
                         {
                             // Random.Range with int bounds excludes the upper bound, so this picks
                             // hit1, hit2 or hit3.
                             GameObject.Find("hit" + Random.Range(1, 4)).GetComponent<ParticleSystem>().Play();
                             SoundManager.instance.PlayEffect(SoundManager.instance.otherSound);
                             GameObject.Find("task").GetComponent<ParticleSystem>().Play();
-                            check = false;
+                            cheerPending = false;
                         }
                     }
 
                     else
                     {
                         GameObject.Find("boxPack" + GameManager.Instance.kitPack).GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
-                        if (check)
+                        if (cheerPending)
                         {
                             GameObject.Find("hit" + Random.Range(1, 4)).GetComponent<ParticleSystem>().Play();
                             SoundManager.instance.PlayEffect(SoundManager.instance.otherSound);
                             GameObject.Find("task").GetComponent<ParticleSystem>().Play();
-                            check = false;
+                            cheerPending = false;
                         }
 
                     }
@@ -245,7 +245,7 @@ public class CollisionScript : MonoBehaviour {
                   GameObject.Find("s4_Fridge").GetComponent<s4_Fridge>().nextMold();
                 
                 // Inside the tag check, so only the mold entering the active slot plays the cheer.
-                if (check)
+                if (cheerPending)
                 {
                     SoundManager.instance.PlayEffect(
                         SoundManager.instance.arrayOfCheerUps[
@@ -254,7 +254,7 @@ public class CollisionScript : MonoBehaviour {
                                     arrayOfCheerUps.Length)]);
                     SoundManager.instance.PlayEffect(SoundManager.instance.otherSound);
                     GameObject.Find("task").GetComponent<ParticleSystem>().Play();
-                    check = false;
+                    cheerPending = false;
                 }
                 }
             }
@@ -285,7 +285,7 @@ public class CollisionScript : MonoBehaviour {
                 gameObject.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0f);
 
                 other.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
-                if (check)
+                if (cheerPending)
                 {
                     SoundManager.instance.PlayEffect(
                         SoundManager.instance.arrayOfCheerUps[
@@ -294,7 +294,7 @@ public class CollisionScript : MonoBehaviour {
                                     arrayOfCheerUps.Length)]);
                     SoundManager.instance.PlayEffect(SoundManager.instance.otherSound);
                     GameObject.Find("task").GetComponent<ParticleSystem>().Play();
-                    check = false;
+                    cheerPending = false;
                 }
 
 
@@ -324,7 +324,7 @@ public class CollisionScript : MonoBehaviour {
         if (transform.gameObject.transform.name == "boxCol")
         {
             Debug.Log("crack1*******");
-            check = true;
+            cheerPending = true;
             if (other.transform.tag == ("packs"))
             {
                 Debug.Log("crack2*******");
@@ -336,7 +336,7 @@ public class CollisionScript : MonoBehaviour {
                     other.gameObject.transform.DOPause();
 
                 GameObject.Find("pointer_1").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
-                    if (check)
+                    if (cheerPending)
                     {
                         SoundManager.instance.PlayEffect(
                             SoundManager.instance.arrayOfCheerUps[
@@ -345,7 +345,7 @@ public class CollisionScript : MonoBehaviour {
                                         arrayOfCheerUps.Length)]);
                         SoundManager.instance.PlayEffect(SoundManager.instance.otherSound);
                         GameObject.Find("hit" + Random.Range(1, 4)).GetComponent<ParticleSystem>().Play();
-                        check = false;
+                        cheerPending = false;
                     }
                 other.transform.parent = GameObject.Find("Packs").transform;
 
@@ -404,7 +404,7 @@ public class CollisionScript : MonoBehaviour {
         if (transform.gameObject.transform.name == "col")
         {
                 Debug.Log("rack items*******");
-                check = true;
+                cheerPending = true;
                 if (other.transform.tag == ("items"))
                 {
                 Destroy(other.GetComponent<s6_drag>());
@@ -416,7 +416,7 @@ public class CollisionScript : MonoBehaviour {
                     number = other.transform.gameObject.name[4].ToString() + other.transform.gameObject.name[5].ToString();
                     s6_Shop.itemNmbr.Add(int.Parse(number));
                     print(number);
-                if (check)
+                if (cheerPending)
                 {
                     SoundManager.instance.PlayEffect(
                         SoundManager.instance.arrayOfCheerUps[
@@ -428,7 +428,7 @@ public class CollisionScript : MonoBehaviour {
                     GameObject.Find("task").GetComponent<ParticleSystem>().Play();
 
                     SoundManager.instance.PlayEffect(SoundManager.instance.otherSound);
-                    check = false;
+                    cheerPending = false;
                 }
                 other.gameObject.transform.parent = GameObject.Find("shopItems").transform;
                    // Kills running tweens so the jump is not fought by a drag or return tween.
@@ -450,7 +450,7 @@ public class CollisionScript : MonoBehaviour {
         // reacts only to an object named exactly "item".
         if (transform.gameObject.transform.name == "col")
         {
-            check = true;
+            cheerPending = true;
             if (other.transform.name == ("item"))
             {
                 Destroy(other.GetComponent<s7_drag>());
@@ -462,7 +462,7 @@ public class CollisionScript : MonoBehaviour {
                 GameObject.Find("free-tag").transform.GetChild(1).gameObject.GetComponent<tk2dTextMesh>().SortingOrder = 9;
 
                 other.transform.DOKill();
-                if (check)
+                if (cheerPending)
                 {
                     SoundManager.instance.PlayEffect(
                         SoundManager.instance.arrayOfCheerUps[
@@ -472,7 +472,7 @@ public class CollisionScript : MonoBehaviour {
                     GameObject.Find("hit" + Random.Range(1, 4)).GetComponent<ParticleSystem>().Play();
                     GameObject.Find("task").GetComponent<ParticleSystem>().Play();
                     SoundManager.instance.PlayEffect(SoundManager.instance.otherSound);
-                    check = false;
+                    cheerPending = false;
                 }
 
                 GameObject.Find("pointer_3").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0);

@@ -7,11 +7,11 @@ using UnityEngine;
 public class Sel : MonoBehaviour {
 
 	/// <summary>
-	/// Index of the page in view, 0 to 3; F2Counter moves opposite to it so that F2Counter reaching
-	/// 0 means the first page.
+	/// Index of the page in view, 0 to 3; negatedPageIndex moves opposite to it so that
+	/// negatedPageIndex reaching 0 means the first page.
 	/// </summary>
-	int F1Counter;
-	int F2Counter;
+	int pageIndex;
+	int negatedPageIndex;
 	public static int selUnlockCount = 0;
 	public bool isOk;
 	public GameObject Obj;
@@ -22,8 +22,8 @@ public class Sel : MonoBehaviour {
 		Obj.SetActive (true);
 		isOk = true;
 		GameManager.Instance.selBtn=0;
-		F1Counter=0;
-		F2Counter=0;
+		pageIndex=0;
+		negatedPageIndex=0;
 		GameObject.Find ("BackBtn").GetComponent <tk2dButton> ().enabled = false;
 		GameObject.Find ("BackBtn").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 0.4f);
 		GameObject.Find ("Objs").transform.GetChild (0).transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().color=new Color (1, 1, 1, 1);
@@ -62,16 +62,16 @@ public class Sel : MonoBehaviour {
 	
 	void NextBtn()
 	{
-		F1Counter++;
-		F2Counter--;
+		pageIndex++;
+		negatedPageIndex--;
 		// Both arrows stay disabled during the slide so a second tap cannot start a move before
 		// the counters and the position match again.
 		GameObject.Find ("NextBtn").GetComponent <tk2dButton> ().enabled = false;
 		GameObject.Find ("BackBtn").GetComponent <tk2dButton> ().enabled = false;
 		// The new page's highlight is hidden during the slide and restored in nextBtnfalse.
-		GameObject.Find ("Objs").transform.GetChild (F1Counter).transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().color=new Color (1, 1, 1, 0);
+		GameObject.Find ("Objs").transform.GetChild (pageIndex).transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().color=new Color (1, 1, 1, 0);
 		// Page 3 is the last one, so Next is dimmed and stays disabled after the slide.
-		if((F1Counter) == 3)
+		if((pageIndex) == 3)
 		{
 			Debug.Log("1");
 			GameObject.Find ("NextBtn").GetComponent <tk2dButton> ().enabled = false;
@@ -97,13 +97,13 @@ public class Sel : MonoBehaviour {
 
 	void BackBtn()
 	{
-		F1Counter--;
-		F2Counter++;
+		pageIndex--;
+		negatedPageIndex++;
 		GameObject.Find ("NextBtn").GetComponent <tk2dButton> ().enabled = false;
 		GameObject.Find ("BackBtn").GetComponent <tk2dButton> ().enabled = false;
-		GameObject.Find ("Objs").transform.GetChild (F1Counter).transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().color=new Color (1, 1, 1, 0);
+		GameObject.Find ("Objs").transform.GetChild (pageIndex).transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().color=new Color (1, 1, 1, 0);
 		// Back at the first page, so Back is dimmed and stays disabled.
-		if((F2Counter) == 0)
+		if((negatedPageIndex) == 0)
 		{
 			Debug.Log("1");
 			GameObject.Find ("BackBtn").GetComponent <tk2dButton> ().enabled = false;
@@ -131,12 +131,12 @@ public class Sel : MonoBehaviour {
 	/// </summary>
 	void nextBtnfalse()
 	{
-		GameObject.Find ("Objs").transform.GetChild (F1Counter).transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().color=new Color (1, 1, 1, 1);
-		if((F1Counter) == 3)
+		GameObject.Find ("Objs").transform.GetChild (pageIndex).transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().color=new Color (1, 1, 1, 1);
+		if((pageIndex) == 3)
 		{
 			GameObject.Find ("NextBtn").GetComponent <tk2dButton> ().enabled = false;
 			GameObject.Find ("BackBtn").GetComponent <tk2dButton> ().enabled = true;
-			GameObject.Find ("Objs").transform.GetChild (F1Counter).transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().color=new Color (1, 1, 1, 1);
+			GameObject.Find ("Objs").transform.GetChild (pageIndex).transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().color=new Color (1, 1, 1, 1);
 		}
 		
 		else
@@ -151,8 +151,8 @@ public class Sel : MonoBehaviour {
 	/// </summary>
 	void BackBtnfalse()
 	{
-		GameObject.Find ("Objs").transform.GetChild (F1Counter).transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().color=new Color (1, 1, 1, 1);
-		if((F2Counter) == 0)
+		GameObject.Find ("Objs").transform.GetChild (pageIndex).transform.GetChild (0).gameObject.GetComponent<SpriteRenderer> ().color=new Color (1, 1, 1, 1);
+		if((negatedPageIndex) == 0)
 		{
 			GameObject.Find ("NextBtn").GetComponent <tk2dButton> ().enabled = true;
 			GameObject.Find ("BackBtn").GetComponent <tk2dButton> ().enabled = false;

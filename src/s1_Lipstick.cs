@@ -14,13 +14,13 @@ public class s1_Lipstick : MonoBehaviour
     /// item 1.
     /// </summary>
     public static int itemCounter = 0;
-    GameObject checkItems;
+    GameObject pouringItem;
     public GameObject obj1;
     public GameObject item1;
     /// <summary>
     /// One-shot guard for the three-molds check in Update.
     /// </summary>
-    bool moldCheck;
+    bool moldsPicked;
 
     /// <summary>
     /// Counts molds already sent to be filled. It starts at 0 with each new instance, and above 2
@@ -59,16 +59,16 @@ public class s1_Lipstick : MonoBehaviour
     /// <summary>
     /// One-shot guards for the weld and pipe-part checks in Update.
     /// </summary>
-    bool cracksCount,pipeParts;
+    bool cracksWelded,partsPlaced;
 
     // Use this for initialization
     void Start()
     {
         itemCounter = 0;
-        moldCheck = false;
+        moldsPicked = false;
 
-        cracksCount = false;
-        pipeParts = false;
+        cracksWelded = false;
+        partsPlaced = false;
 
 		// Start and the four valves stay locked until their step is reached. Each step unlocks the
 		// next one.
@@ -266,12 +266,12 @@ public class s1_Lipstick : MonoBehaviour
     }
 
     /// <summary>
-    /// Tips the dropped item over, then pours. checkItems keeps the item so chemFill and itemOut can
+    /// Tips the dropped item over, then pours. pouringItem keeps the item so chemFill and itemOut can
     /// rotate it back and throw it out later. Every selBtn branch is the same tween.
     /// </summary>
     public void itemRotate(GameObject item)
     {
-        checkItems = item;
+        pouringItem = item;
         if (GameManager.Instance.selBtn == 1)
         {
 
@@ -480,7 +480,7 @@ public class s1_Lipstick : MonoBehaviour
                 SoundManager.instance.StopLoop();
                 // The rotate-back and the cheer start together. itemOut, and with it the next
                 // item, waits for the rotation to finish.
-                checkItems.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
+                pouringItem.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
                 {
                     itemOut();
                 });
@@ -498,7 +498,7 @@ public class s1_Lipstick : MonoBehaviour
                 print("green chem poured");
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Stop();
                 SoundManager.instance.StopLoop();
-                checkItems.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
+                pouringItem.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
                 {
                     itemOut();
                 });
@@ -507,7 +507,7 @@ public class s1_Lipstick : MonoBehaviour
             }
             if (itemCounter == 3)
             {
-                checkItems.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
+                pouringItem.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
                 {
                     itemOut();
                 });
@@ -526,7 +526,7 @@ public class s1_Lipstick : MonoBehaviour
                 print("water poured");
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Stop();
                 SoundManager.instance.StopLoop();
-                checkItems.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
+                pouringItem.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
                 {
                     itemOut();
                 });
@@ -544,7 +544,7 @@ public class s1_Lipstick : MonoBehaviour
                 print("green chem poured");
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Stop();
                 SoundManager.instance.StopLoop();
-                checkItems.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
+                pouringItem.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
                 {
                     itemOut();
                 });
@@ -561,7 +561,7 @@ public class s1_Lipstick : MonoBehaviour
                 print("oil poured");
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Stop();
                 SoundManager.instance.StopLoop();
-                checkItems.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
+                pouringItem.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
                 {
                     itemOut();
                 });
@@ -582,7 +582,7 @@ public class s1_Lipstick : MonoBehaviour
                 print("water poured");
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Stop();
                 SoundManager.instance.StopLoop();
-                checkItems.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
+                pouringItem.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
                 {
                     itemOut();
                 });
@@ -603,7 +603,7 @@ public class s1_Lipstick : MonoBehaviour
                 print("green chem poured");
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Stop();
                 SoundManager.instance.StopLoop();
-                checkItems.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
+                pouringItem.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
                 {
                     itemOut();
                 });
@@ -620,7 +620,7 @@ public class s1_Lipstick : MonoBehaviour
                 print("oil poured");
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Stop();
                 SoundManager.instance.StopLoop();
-                checkItems.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
+                pouringItem.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
                 {
                     itemOut();
                 });
@@ -642,7 +642,7 @@ public class s1_Lipstick : MonoBehaviour
                 print("water poured");
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Stop();
                 SoundManager.instance.StopLoop();
-                checkItems.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
+                pouringItem.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
                 {
                     itemOut();
                 });
@@ -661,7 +661,7 @@ public class s1_Lipstick : MonoBehaviour
                 print("green chem poured");
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Stop();
                 SoundManager.instance.StopLoop();
-                checkItems.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
+                pouringItem.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
                 {
                     itemOut();
                 });
@@ -678,7 +678,7 @@ public class s1_Lipstick : MonoBehaviour
                 print("oil poured");
                 GameObject.Find("par" + itemCounter).GetComponent<ParticleSystem>().Stop();
                 SoundManager.instance.StopLoop();
-                checkItems.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
+                pouringItem.transform.DORotate(new Vector3(0f, 0f, 0f), 0.5f).SetEase(Ease.InOutElastic).SetDelay(0.2f).OnComplete(() =>
                 {
                     itemOut();
                 });
@@ -694,7 +694,7 @@ public class s1_Lipstick : MonoBehaviour
     /// </summary>
     void itemOut()
     {
-        checkItems.transform.DOLocalJump(new Vector3(-12, 0.37f, 1f), 1f, 2, 1f).SetDelay(0.3f).SetEase(Ease.Flash).OnComplete(() =>
+        pouringItem.transform.DOLocalJump(new Vector3(-12, 0.37f, 1f), 1f, 2, 1f).SetDelay(0.3f).SetEase(Ease.Flash).OnComplete(() =>
         {
             dragItems();
         });
@@ -1248,7 +1248,7 @@ public class s1_Lipstick : MonoBehaviour
         // Three molds under "moldCount" end the mold-picking step. Dragging stops on all nine
         // molds, the belt collider parts are removed so no more molds can land, and the popup
         // leaves before the first fill starts.
-        if (GameObject.Find("moldCount").transform.childCount == 3 && !moldCheck)
+        if (GameObject.Find("moldCount").transform.childCount == 3 && !moldsPicked)
         {
             for (int i = 1; i < 10; i++)
             {
@@ -1266,12 +1266,12 @@ public class s1_Lipstick : MonoBehaviour
             {
                 showMoldsToFill();
             });
-            moldCheck = true;
+            moldsPicked = true;
         }
 
         // Four children under "cracks" means every crack has been welded. The welder loses its
         // drag and collider so it can't be moved again, then slides off and the pipe parts appear.
-        if (GameObject.Find("cracks").transform.childCount == 4 && !cracksCount)
+        if (GameObject.Find("cracks").transform.childCount == 4 && !cracksWelded)
         {
             Destroy(GameObject.Find("weldmachine").GetComponent<s1_drag>());
             Destroy(GameObject.Find("weldmachine").GetComponent<BoxCollider>());
@@ -1282,12 +1282,12 @@ public class s1_Lipstick : MonoBehaviour
             {
                 showAllParts();
             });
-            cracksCount = true;
+            cracksWelded = true;
         }
 
         // Four children under "parts" ends the blush mini game. Only this path opens valve1 for
         // blush, because bowlMixing's blush branch never enables it.
-        if (GameObject.Find("parts").transform.childCount == 4 && !pipeParts)
+        if (GameObject.Find("parts").transform.childCount == 4 && !partsPlaced)
         {
             SoundManager.instance.PlayEffect(SoundManager.instance.arrayOfCheerUps[UnityEngine.Random.Range(0, SoundManager.instance.arrayOfCheerUps.Length)]);
             GameObject.Find("task").GetComponent<ParticleSystem>().Play();
@@ -1298,7 +1298,7 @@ public class s1_Lipstick : MonoBehaviour
                 GameObject.Find("valve1").GetComponent<tk2dButton>().enabled = true;
             });
 
-            pipeParts = true;
+            partsPlaced = true;
         }
 
     }

@@ -21,7 +21,7 @@ public class s3_Packing : MonoBehaviour
         /// Latches the box button on the first frame its child holder reaches three children, so
         /// Update enables it only once.
         /// </summary>
-        private bool check;
+        private bool boxFull;
 
         private void Start()
         {
@@ -239,25 +239,25 @@ public class s3_Packing : MonoBehaviour
                 // Orientation is set every frame to keep the screen in landscape.
                 Screen.orientation = ScreenOrientation.LandscapeLeft;
                 // The button comes on once the selected box's holder has three children.
-                if (GameManager.Instance.selBtn == 1 && GameObject.Find("child1").transform.childCount == 3 && !check)
+                if (GameManager.Instance.selBtn == 1 && GameObject.Find("child1").transform.childCount == 3 && !boxFull)
                 {
                         box1.GetComponent<tk2dButton>().enabled = true;
-                        check = true;
+                        boxFull = true;
                 }
-                if (GameManager.Instance.selBtn == 2 && GameObject.Find("child2").transform.childCount == 3 && !check)
+                if (GameManager.Instance.selBtn == 2 && GameObject.Find("child2").transform.childCount == 3 && !boxFull)
                 {
                         box2.GetComponent<tk2dButton>().enabled = true;
-                        check = true;
+                        boxFull = true;
                 }
-                if (GameManager.Instance.selBtn == 3 && GameObject.Find("child3").transform.childCount == 3 && !check)
+                if (GameManager.Instance.selBtn == 3 && GameObject.Find("child3").transform.childCount == 3 && !boxFull)
                 {
                         box3.GetComponent<tk2dButton>().enabled = true;
-                        check = true;
+                        boxFull = true;
                 }
-                if (GameManager.Instance.selBtn == 4 && GameObject.Find("child4").transform.childCount == 3 && !check)
+                if (GameManager.Instance.selBtn == 4 && GameObject.Find("child4").transform.childCount == 3 && !boxFull)
                 {
                         box4.GetComponent<tk2dButton>().enabled = true;
-                        check = true;
+                        boxFull = true;
                 }
         }
 }
