@@ -184,7 +184,7 @@ public class Sel : MonoBehaviour {
 			if(GameObject.Find("bar").GetComponent<SpriteRenderer>().size.x <= 1.8f)
 			{
 				GameObject.Find ("bar").GetComponent<SpriteRenderer>().size = new Vector3(
-					GameObject.Find("bar").GetComponent<SpriteRenderer>().size.x + 0.5f * Time.deltaTime, 0.28f);;
+					GameObject.Find("bar").GetComponent<SpriteRenderer>().size.x + 0.5f * Time.deltaTime, 0.28f);
 			}
 			else
 			{

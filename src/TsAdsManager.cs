@@ -127,23 +127,15 @@ public class TsAdsManager : MonoBehaviour {
 	
 	public void InitializeUnityAds ()
 	{
-		string UnityLoc = null;
-
 		// The Android Unity ID is the one used on every platform here.
-		UnityLoc = AndroidUnityIDLoc;
-
 		if (Advertisement.isSupported)
 		{
-			Advertisement.Initialize (UnityLoc);
+			Advertisement.Initialize (AndroidUnityIDLoc);
 		}
 	}
 
 	public static void ShowUnityAd ()
 	{
-		string UnityLoc = null;
-
-		UnityLoc = AndroidUnityIDLoc;
-
 		// When no Unity video is ready, the Admob interstitial is shown instead.
 		if (Advertisement.IsReady ())
 		{

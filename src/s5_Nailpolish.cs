@@ -45,7 +45,7 @@ public class s5_Nailpolish : MonoBehaviour
 
     GameObject.Find("Lines").GetComponent<Animator>().enabled=true;
      for(int i=0; i<GameObject.Find("gears").transform.childCount; i++){
-             GameObject.Find("gears").transform.GetChild(i).transform.DORotate(new Vector3(0, 0, -360), 2f, RotateMode.FastBeyond360).SetEase(Ease.Linear).SetLoops(-1, LoopType.Incremental);;  
+             GameObject.Find("gears").transform.GetChild(i).transform.DORotate(new Vector3(0, 0, -360), 2f, RotateMode.FastBeyond360).SetEase(Ease.Linear).SetLoops(-1, LoopType.Incremental);  
             }
 
     // Sprite name "mold3" here means moldNumber held 3; that bottle shape needs its child moved.
