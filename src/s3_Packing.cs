@@ -89,7 +89,7 @@ public class s3_Packing : MonoBehaviour
         }
 
         /// <summary>
-        /// Called first when the box finishes sliding in, then presumably once per placed pack.
+        /// Called first when the box finishes sliding in, then by CollisionScript once per placed pack.
         /// Counts 1, 2 and 3 bring in pack1 to pack3, and the fourth call (count above 3) ends the
         /// packing.
         /// </summary>

@@ -188,7 +188,7 @@ public class s4_Fridge : MonoBehaviour
         }
 
         /// <summary>
-        /// Presumably called from outside once a mold is placed. It resets the mold to x = -11 off
+        /// Called by CollisionScript once a mold is placed. It resets the mold to x = -11 off
         /// screen and to full opacity, then sends the next one.
         /// </summary>
         public void nextMold()
